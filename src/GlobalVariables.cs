@@ -1,0 +1,5 @@
+public class GlobalVariables {
+
+	public static string sTotalCoinsAvaliable = "sTotalCoinsAvaliable";
+	public static string sTrainsUnlockedString = "sTrainsUnlockedString";
+}
