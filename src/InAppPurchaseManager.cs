@@ -96,11 +96,11 @@ public class InAppPurchaseManager : MonoBehaviour
 			PlayerPrefs.SetInt(StoreManager.IngameCash,50000);
 			return;
 		}
-		if(purchase.productId==allSkus[6]){
+		if(purchase.productId==allSkus[7]){
 			PlayerPrefs.SetInt(StaticVariables.prefs_Lvls,20);
 			return;
 		}
-		if(purchase.productId==allSkus[7]){
+		if(purchase.productId==allSkus[6]){
 			PlayerPrefs.SetInt(StoreManager.UnlockShipdata,10);
 
 			return;
@@ -197,13 +197,13 @@ public class InAppPurchaseManager : MonoBehaviour
             
         }
         else
-        if (purchase.productId == allSkus[6])
+        if (purchase.productId == allSkus[7])
         {
             PlayerPrefs.SetInt(StaticVariables.prefs_Lvls, 20);
           
         }
         else
-        if (purchase.productId == allSkus[7])
+        if (purchase.productId == allSkus[6])
         {
             PlayerPrefs.SetInt(StoreManager.UnlockShipdata, 10);
 

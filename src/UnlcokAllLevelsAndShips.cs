@@ -47,5 +47,7 @@ public class UnlcokAllLevelsAndShips : MonoBehaviour {
 
     public void UnlockProduct()
     {
+        GoogleIAB.purchaseProduct(InAppPurchaseManager.allSkus[Tittle.text == "Unlock All Levels" ? 7 : 6]);
+        HideUnlockPopup();
     }
 }
