@@ -129,6 +129,7 @@ public class PushNotificator : MonoBehaviour {
 	
 	
 	public static void ClearLocalNotifications(){
+		LocalNotification.CancelAllNotifications ();
 	}
 	
 	
@@ -148,7 +149,9 @@ public class PushNotificator : MonoBehaviour {
 			
 		}
 		
-		PlayerPrefs.GetInt ("wklyNotificationID", wklyNotificationID);
+		wklyNotificationID++;
+		LocalNotification.SendNotification (wklyNotificationID, seconds, localNotifList [rn]);
+		PlayerPrefs.SetInt ("wklyNotificationID", wklyNotificationID);
 	
 	}
 	
