@@ -19,9 +19,10 @@ while ((line = Console.ReadLine()) != null)
 	{
 		var targets = Scene.Objects.TryGetValue(words[0], out var go) ? new object[] { go, go.transform }.Concat(go.components)
 			: new object[] { types.FirstOrDefault(t => t.Name == words[0]) ?? throw new Exception("no object or type named " + words[0]) };
-		var target = targets.FirstOrDefault(t => TypeOf(t).GetMember(words[1], all).Length > 0) ?? throw new Exception(words[0] + " has no " + words[1]);
+		var (target, members) = targets.Select(t => (t, TypeOf(t).GetMember(words[1], all))).FirstOrDefault(f => f.Item2.Length > 0);
+		if (target == null)
+			throw new Exception(words[0] + " has no " + words[1]);
 		var self = target is Type ? null : target;
-		var members = TypeOf(target).GetMember(words[1], all);
 		object result = members[0] switch
 		{
 			FieldInfo f => f.GetValue(self),
