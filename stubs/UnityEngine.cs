@@ -58,6 +58,8 @@ namespace UnityEngine
 				Call(c, methodName, value);
 		}
 
+		internal static IEnumerable<Component> Live => all.Where(g => g.activeSelf).SelectMany(g => g.components);
+
 		public static GameObject Find(string name) => all.Find(g => g.activeSelf && g.name == name);
 		public static GameObject FindWithTag(string tag) => all.Find(g => g.activeSelf && g.tag == tag);
 
@@ -142,7 +144,7 @@ namespace UnityEngine
 			hitInfo = default;
 			float best = float.MaxValue;
 			var d = N.Vector3.Normalize(direction.N);
-			foreach (var c in GameObject.all.Where(g => g.activeSelf).SelectMany(g => g.components).OfType<Collider>().Where(c => !(c is WheelCollider)))
+			foreach (var c in GameObject.Live.OfType<Collider>().Where(c => !(c is WheelCollider)))
 			{
 				var t1 = (c.transform.position.N - c.size.N / 2 - origin.N) / d;
 				var t2 = (c.transform.position.N + c.size.N / 2 - origin.N) / d;
@@ -257,7 +259,7 @@ namespace UnityEngine
 			{
 				Time.deltaTime = Time.timeScale / 60;
 				Time.time += Time.deltaTime;
-				var live = GameObject.all.Where(g => g.activeSelf).SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
+				var live = GameObject.Live.OfType<MonoBehaviour>().ToList();
 				foreach (var b in live.Where(b => !b.started && b.gameObject.activeSelf))
 				{
 					b.started = true;
