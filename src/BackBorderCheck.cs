@@ -6,22 +6,22 @@ public class BackBorderCheck : MonoBehaviour {
 	void Start () {
 	
 	}
-	void OnTriggerEnter(Collider Cold)
+	void OnTriggerEnter(Collider other)
 	{
-		if(Cold.gameObject.tag == "Border")
+		if(other.gameObject.tag == "Border")
 		{
 			Is_Back = true;
 			ShipController.shallowWater = true;
-			Debug.Log ("BackEnter:: " +Cold.gameObject.tag );
+			Debug.Log ("BackEnter:: " +other.gameObject.tag );
 			ShipController.mSpeed = 0.0f;
 		}
 	}
-	void OnTriggerExit(Collider Cold)
+	void OnTriggerExit(Collider other)
 	{
-		if(Cold.gameObject.tag == "Border")
+		if(other.gameObject.tag == "Border")
 		{
 			Is_Back = false;
-			Debug.Log ("BackExit:: " +Cold.gameObject.tag );
+			Debug.Log ("BackExit:: " +other.gameObject.tag );
 			ShipController.shallowWater = false; 
 		}
 	}
