@@ -21,9 +21,9 @@ public class PushNotificator : MonoBehaviour {
 		  
 	}
 	
-	void imtester(bool iam){
+	void imtester(bool isTester){
 		
-		if(iam){
+		if(isTester){
 			Debug.Log ("I'm tester..");
 			setPushTag("testertimuz","1");
 		}else{
@@ -63,15 +63,14 @@ public class PushNotificator : MonoBehaviour {
 				
 				if(additionalData.ContainsKey("train")){
 					
-					int indi = int.Parse (additionalData["train"].ToString());
+					int trainIndex = int.Parse (additionalData["train"].ToString());
 					string old = PlayerPrefs.GetString(GlobalVariables.sTrainsUnlockedString, "1000000000");
 					
-					old = old.Remove(indi,1);
-					string newval = old.Insert(indi,"1");
+					old = old.Remove(trainIndex,1);
+					string newval = old.Insert(trainIndex,"1");
 					
 					PlayerPrefs.SetString(GlobalVariables.sTrainsUnlockedString, newval);
-					string newu = PlayerPrefs.GetString(GlobalVariables.sTrainsUnlockedString);
-					Debug.Log ("trains push data "+newu);
+					Debug.Log ("trains push data "+PlayerPrefs.GetString(GlobalVariables.sTrainsUnlockedString));
 
 				}
 				
@@ -90,11 +89,11 @@ public class PushNotificator : MonoBehaviour {
 		
 	}
 	
-	public static void setPushTag(string keyyy, string valuee){
+	public static void setPushTag(string key, string value){
 		
 		
 		
-		OneSignal.SendTag(keyyy, valuee);
+		OneSignal.SendTag(key, value);
 		
 		
 		
