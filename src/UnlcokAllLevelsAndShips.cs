@@ -9,7 +9,7 @@ public class UnlcokAllLevelsAndShips : MonoBehaviour {
     /// <summary>
     /// Static, so the alternation is shared by all instances.
     /// </summary>
-    private static int temp = 0;
+    private static int nextOffer = 0;
     void Awake()
     {
         Instance = this;
@@ -26,15 +26,15 @@ public class UnlcokAllLevelsAndShips : MonoBehaviour {
     public void ShowUnlockPopup(string Msg="Unlock All Levels")
     {
         // Alternates on each call, levels first; the Msg argument is always replaced.
-        if (temp == 0)
+        if (nextOffer == 0)
         {
             Msg = "Unlock All Levels";
-            temp++;
+            nextOffer++;
         }
         else
         {
             Msg = "Unlock All Ships";
-            temp = 0;
+            nextOffer = 0;
         }
         this.gameObject.SetActive(true);
         Tittle.text = Msg;
