@@ -136,7 +136,7 @@ public class ButtonsHandler : MonoBehaviour
 	print ("unlckallboats");
 	PlayerPrefs.SetInt(StoreManager.UnlockShipdata,10);
 	}
-	public void SharePressed(string msgg)
+	public void SharePressed(string message)
 	{print ("share");
 		AudioSource.PlayClipAtPoint(Resources.Load("BUTTON") as AudioClip, GameObject.FindWithTag("MainCamera").transform.position);
 	}
