@@ -22,8 +22,7 @@ public class InAppPurchaseManager : MonoBehaviour
 	
 	void Start () {
 		
-		string[] pricesArray = new string[] { "1", "2", "3"};
-		PlayerPrefsX.SetStringArray( pricesArrayKey, pricesArray );
+		PlayerPrefsX.SetStringArray( pricesArrayKey, new string[] { "1", "2", "3"} );
 		
 		
 		
