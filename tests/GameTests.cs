@@ -9,14 +9,14 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// One test a job, on the example's scene built anew, with PlayerPrefs and the stand-ins' state reset.
-public class JobTests
+// One test for each thing the game does, on the example's scene built anew, with PlayerPrefs and the stand-ins' state reset.
+public class GameTests
 {
 	readonly StringWriter output = new StringWriter();
 	readonly ButtonsHandler buttons;
 	static readonly string[] skus = InAppPurchaseManager.allSkus;
 
-	public JobTests()
+	public GameTests()
 	{
 		PlayerPrefs.DeleteAll();
 		GoogleIAB.Reset();
