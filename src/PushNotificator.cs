@@ -70,7 +70,7 @@ public class PushNotificator : MonoBehaviour {
 					string newval = old.Insert(trainIndex,"1");
 					
 					PlayerPrefs.SetString(GlobalVariables.sTrainsUnlockedString, newval);
-					Debug.Log ("trains push data "+PlayerPrefs.GetString(GlobalVariables.sTrainsUnlockedString));
+					Debug.Log ("trains push data "+newval);
 
 				}
 				
